@@ -38,4 +38,16 @@ namespace WMIInterface
     }
 
     public delegate void RemoteAlert(int EventType);
+
+	public struct DEVICE_NODE
+	{
+	}
+
+	static unsafe class Module1
+	{
+		public static void* @new(uint size)
+		{
+			return (void*)System.Runtime.InteropServices.Marshal.AllocHGlobal((int)size);
+		}
+	}
 }
