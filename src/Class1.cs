@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Lifetime;
 using System.Security.Permissions;
 using System.ServiceProcess;
@@ -13,7 +14,7 @@ namespace WMIInterface
 		{
 	      // The 100-byte block comes from native allocation, so the garbage collector never frees
 	      // or moves it; DeviceNode keeps the raw address across the instance's lifetime.
-	      DeviceNode = (DEVICE_NODE *)Module1.@new(100u);
+	      DeviceNode = (DEVICE_NODE *)Marshal.AllocHGlobal(100);
 		}		
 	}
 
@@ -41,13 +42,5 @@ namespace WMIInterface
 
 	public struct DEVICE_NODE
 	{
-	}
-
-	static unsafe class Module1
-	{
-		public static void* @new(uint size)
-		{
-			return (void*)System.Runtime.InteropServices.Marshal.AllocHGlobal((int)size);
-		}
 	}
 }
